@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Char3 : MonoBehaviour
+{
+	void OnMouseDown()
+    {
+		Debug.Log ("done");
+		GameObject.Find ("btnSound").GetComponent<AudioSource> ().Play ();
+        GameManager.Instance.character3 = true;
+        GameManager.Instance.character1 = false;
+        GameManager.Instance.character2 = false;
+        GameManager.Instance.character4 = false;
+        GameManager.Instance.char14leftEye = false;
+        GameManager.Instance.char2leftEye = false;
+        GameManager.Instance.char3leftEye = true;
+        Application.LoadLevel(3);
+    }
+    // Use this for initialization
+    void Start()
+    {
+		
+		iTween.ShakePosition(gameObject,iTween.Hash("x", 0.03f,"y",0.03, "loopType", iTween.LoopType.loop,"time",11f,"delay",4.2f));
+		ZoomInOutModifier(gameObject, 1.2f, 1.2f, 1.2f, 1.2f);
+
+	}
+
+	public void ZoomInOutModifier(GameObject pGameObject,float pTime,
+	                              float pScaleValueX,float pScaleValueY,float pScaleValueZ)
+	{
+		iTween.ScaleTo(pGameObject,iTween.Hash("x",pScaleValueX,"y",pScaleValueY,"z",pScaleValueZ,
+		                                       "time",pTime,"delay",2.2f));  
+		iTween.ScaleTo (pGameObject, iTween.Hash ( "x", 1, "y", 1, "z", 1, "time", pTime, "delay", 3.2f));  
+	}
+
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}
