@@ -84,6 +84,7 @@ public class CardmakerScene : MonoBehaviour
             Btnclick.GetComponent<AudioSource>().Play();
         }
         GameManager.Instance.b_IsDialogClicked = true;
+        GameManager.Instance.s_DialogObjectName = "border";
         DisableButtons();
     }
 

@@ -9,7 +9,7 @@ public class DragAlphaINC : MonoBehaviour
 	public float maxY;
 	public string actionName;
 
-	tk2dSprite spr;
+	public tk2dSprite spr;
 	public AudioSource sound;
 	public ParticleSystem stars;
 	public GameObject targetObject;

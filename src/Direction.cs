@@ -1,0 +1,9 @@
+/*
+ * The axis a Rotation spins about.
+ */
+public enum Direction
+{
+	Forward,
+	Up,
+	Right
+}

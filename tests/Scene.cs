@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the game afresh: a new engine at frame 0, the game's singletons gone, no saved
+/// preferences. A test fails too if a script threw while it ran.
+/// </summary>
+public abstract class Scene : IDisposable
+{
+	protected Scene()
+	{
+		Engine.Reset();
+		Engine.Out = TextWriter.Null;
+		Application.persistentDataPath = Directory.CreateTempSubdirectory("spa").FullName;
+		foreach (Type type in new[] { typeof(GameManager), typeof(ConsoliAds), typeof(AdsHandler), typeof(BgSoundController) })
+		{
+			type.GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+		}
+	}
+
+	public void Dispose()
+	{
+		string[] errors = Engine.Errors.ToArray();
+		Engine.Reset();
+		Assert.Empty(errors);
+	}
+
+	/// <summary>A named object at (x, y) with these components, as a scene would hold it.</summary>
+	protected static GameObject Make(string name, float x, float y, params Type[] components)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		foreach (Type type in components)
+		{
+			go.AddComponent(type);
+		}
+		return go;
+	}
+
+	protected static GameObject Make(string name, params Type[] components)
+	{
+		return Make(name, 0, 0, components);
+	}
+
+	protected static GameObject Named(string name)
+	{
+		return Engine.Objects.First(o => o.name == name);
+	}
+
+	protected static bool Printed(string line)
+	{
+		return Engine.Lines.Contains(line);
+	}
+}
