@@ -48,6 +48,17 @@ public abstract class Scene : IDisposable
 		return Make(name, 0, 0, components);
 	}
 
+	/// <summary>A finger down on the object, held at each point for some frames, then lifted.</summary>
+	protected static void Touch(GameObject go, params (float x, float y, int frames)[] path)
+	{
+		Engine.Press(go);
+		foreach ((float x, float y, int frames) in path)
+		{
+			Engine.Drag(new Vector2(x, y), frames);
+		}
+		Engine.Release();
+	}
+
 	protected static GameObject Named(string name)
 	{
 		return Engine.Objects.First(o => o.name == name);
