@@ -43,7 +43,8 @@ static class Program
 			}
 			try
 			{
-				Run(line.Split(' ', 2)[0], line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).ToArray(), line);
+				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				Run(words[0], words.Skip(1).ToArray(), line);
 			}
 			catch (Exception e)
 			{
@@ -64,12 +65,13 @@ static class Program
 				Set(words[0], Rest(line, 2));
 				break;
 			case "touch":
-				Engine.Press(Named(words[0]));
-				foreach (string point in words.Skip(1))
+				GameObject touched = Named(words[0]);
+				var path = words.Skip(1).Select(point => point.Split('*'))
+					.Select(at => (xy: at[0].Split(',').Select(Number).ToArray(), frames: at.Length > 1 ? int.Parse(at[1]) : 1)).ToList();
+				Engine.Press(touched);
+				foreach (var (xy, frames) in path)
 				{
-					string[] at = point.Split('*');
-					float[] xy = at[0].Split(',').Select(Number).ToArray();
-					Engine.Drag(new Vector2(xy[0], xy[1]), at.Length > 1 ? int.Parse(at[1]) : 1);
+					Engine.Drag(new Vector2(xy[0], xy[1]), frames);
 				}
 				Engine.Release();
 				break;
