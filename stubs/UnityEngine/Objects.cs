@@ -225,12 +225,6 @@ namespace UnityEngine
 
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
-		public Vector3 localPosition
-		{
-			get => local;
-			set => local = value;
-		}
-
 		public Vector3 position
 		{
 			get => parentTransform == null ? local : parentTransform.position + local;

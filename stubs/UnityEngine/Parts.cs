@@ -1,7 +1,7 @@
 /*
  * Stand-in for Unity's built-in components: AudioSource, ParticleSystem, the renderers, colliders
  * and Sprite. Not Unity: there is no sound or picture here. A sound or a burst of particles is a
- * blank placeholder that plays for one second; each Play is printed.
+ * blank placeholder: each Play is printed, and a sound plays for one second.
  */
 namespace UnityEngine
 {
@@ -27,13 +27,8 @@ namespace UnityEngine
 	[RequireComponent(typeof(ParticleSystemRenderer))]
 	public class ParticleSystem : Component
 	{
-		int? playedAt;
-
-		public bool isPlaying => playedAt is int frame && Engine.FrameCount - frame < Engine.FramesPerSecond;
-
 		public void Play()
 		{
-			playedAt = Engine.FrameCount;
 			Engine.Print("particles " + name);
 		}
 	}
