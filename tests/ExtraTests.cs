@@ -9,17 +9,6 @@ using Xunit;
 /// <summary>Jobs 23 to 30: the screenshot, the video, the card maker, the other tools, effects, music, helpers and plug-ins.</summary>
 public class ExtraTests : Scene
 {
-	static string SpriteName(string name)
-	{
-		tk2dSprite sprite = Named(name).GetComponent<tk2dSprite>();
-		return sprite.Collection.SpriteName(sprite.spriteId);
-	}
-
-	static float Alpha(string name)
-	{
-		return Named(name).GetComponent<tk2dSprite>().color.a;
-	}
-
 	[Fact]
 	public void Screenshot()
 	{

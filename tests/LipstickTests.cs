@@ -33,16 +33,6 @@ public class LipstickTests : Scene
 		return main;
 	}
 
-	static tk2dSprite Sprite(string name)
-	{
-		return Named(name).GetComponent<tk2dSprite>();
-	}
-
-	static string SpriteName(string name)
-	{
-		return Sprite(name).Collection.SpriteName(Sprite(name).spriteId);
-	}
-
 	static void AllToolsButTheCreams()
 	{
 		Game.newTeethDone = Game.pimpleToolDone = Game.pluckerToolDone = Game.teethCutterToolDone = Game.tissueDone = true;

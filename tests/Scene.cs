@@ -64,6 +64,22 @@ public abstract class Scene : IDisposable
 		return Engine.Objects.First(o => o.name == name);
 	}
 
+	protected static tk2dSprite Sprite(string name)
+	{
+		return Named(name).GetComponent<tk2dSprite>();
+	}
+
+	protected static float Alpha(string name)
+	{
+		return Sprite(name).color.a;
+	}
+
+	/// <summary>The name of the sprite's current frame in its collection.</summary>
+	protected static string SpriteName(string name)
+	{
+		return Sprite(name).Collection.SpriteName(Sprite(name).spriteId);
+	}
+
 	protected static bool Printed(string line)
 	{
 		return Engine.Lines.Contains(line);

@@ -29,11 +29,6 @@ public class ToolTests : Scene
 		return Make(name, x, -3, typeof(tk2dSprite), typeof(BoxCollider), script);
 	}
 
-	static float Alpha(string name)
-	{
-		return Named(name).GetComponent<tk2dSprite>().color.a;
-	}
-
 	[Fact]
 	public void ToolCarousel()
 	{
