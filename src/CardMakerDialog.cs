@@ -74,8 +74,8 @@ public class CardMakerDialog : MonoBehaviour {
 	void Start () {
 		
 		// These objects are found by name, so they must exist in the scene, or EnableButtons and
-		// this Start will throw.
-		buttons = GameObject.Find("LipStickButton");
+		// this Start will throw. "buttons" holds the border and texture buttons that CardmakerScene hides.
+		buttons = GameObject.Find("buttons");
 		btnborder = GameObject.Find("btn_border");
 		btntexture = GameObject.Find("btn_texture");
 		sparkles=GameObject.Find("Stars");
@@ -363,7 +363,7 @@ public class CardMakerDialog : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows the LipStickButton object again and restarts the sparkle particles and their sound.
+	/// Shows again the "buttons" object that CardmakerScene hides, and restarts the sparkle particles and their sound.
 	/// </summary>
 	private void EnableButtons() {
 		

@@ -90,8 +90,10 @@ public class iTween : MonoBehaviour
 		return new Vector3(Number(args, "x", target.x), Number(args, "y", target.y), Number(args, "z", target.z));
 	}
 
-	/// <summary>A loop type given as another enum (an EaseType) is read by its numeric value.</summary>
-	LoopType Loop => args["looptype"] == null ? LoopType.none : (LoopType)Convert.ToInt32(args["looptype"]);
+	/// <summary>A LoopType, or a LoopType's name in any case; anything else, another enum too, is none.</summary>
+	LoopType Loop => args["looptype"] is LoopType loop ? loop
+		: args["looptype"] is string name && Enum.GetNames<LoopType>().Contains(name, StringComparer.OrdinalIgnoreCase)
+		? Enum.Parse<LoopType>(name, true) : LoopType.none;
 
 	void Begin()
 	{

@@ -71,10 +71,12 @@ public class ExtraTests : Scene
 		Make("StarSound", typeof(AudioSource));
 		Make("sparkles", typeof(ParticleSystem));
 		Make("Stars", typeof(ParticleSystem));
-		foreach (string name in new[] { "buttons", "clouds", "fan", "btn_texture", "btn_border", "forward", "Back", "LipStickButton" })
+		foreach (string name in new[] { "buttons", "clouds", "fan", "forward", "Back" })
 		{
 			Make(name);
 		}
+		Make("btn_texture").transform.parent = Named("buttons").transform;
+		Make("btn_border").transform.parent = Named("buttons").transform;
 		foreach (string name in new[] { "border", "texture", "header" })
 		{
 			Make(name, typeof(tk2dSprite));
@@ -107,6 +109,7 @@ public class ExtraTests : Scene
 		Touch(Named("crossDialog"));
 		Assert.Equal(0, Named("Dialog").transform.childCount);
 		Assert.True(Printed("sound StarSound"));
+		Assert.True(Named("buttons").activeSelf);
 
 		Utils.unlockBorder();
 		scene.SendMessage("BorderBtnUp");
@@ -116,6 +119,7 @@ public class ExtraTests : Scene
 		Touch(Named("border12"));
 		Assert.Equal("Card_Maker_Screen_Border (12)", SpriteName("border"));
 		Assert.Equal(0, Named("Dialog").transform.childCount);
+		Assert.True(Named("btn_texture").activeInHierarchy);
 
 		scene.SendMessage("TextureBtnUp");
 		Engine.Frame();
