@@ -11,8 +11,8 @@ public class Char2 : MonoBehaviour
         GameManager.Instance.character3 = false;
         GameManager.Instance.character4 = false; 
         GameManager.Instance.char14leftEye = false;
-        GameManager.Instance.char2leftEye = false;
-        GameManager.Instance.char3leftEye = true;
+        GameManager.Instance.char2leftEye = true;
+        GameManager.Instance.char3leftEye = false;
         Application.LoadLevel(3);
     }
     // Use this for initialization

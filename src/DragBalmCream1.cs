@@ -69,6 +69,7 @@ public class DragBalmCream1 : MonoBehaviour
                                 GameObject.Find("tissueSound").GetComponent<AudioSource>().Stop();
                                 GameObject.Find("lipBalmSound").GetComponent<AudioSource>().Stop();
                                 GameManager.Instance.drageBam1 = true;
+                                Cursor.visible = true;
                                 this.gameObject.SetActive(false);
                                 pSystem.Play();
                                 one = true;

@@ -66,6 +66,7 @@ public class DragBalmCream2 : MonoBehaviour
                                 GameObject.Find("tissueSound").GetComponent<AudioSource>().Stop();
                                 GameManager.Instance.drageBam2 = true;
                                 GameObject.Find("lipBalmSound").GetComponent<AudioSource>().Stop();
+                                Cursor.visible = true;
                                 this.gameObject.SetActive(false);
                                 pSystem.Play();
                                 one = true;

@@ -73,6 +73,7 @@ public class DragCream1 : MonoBehaviour
                             {
                                 GameManager.Instance.drageCream1 = true;
                                 GameObject.Find("tissueSound").GetComponent<AudioSource>().Stop();
+                                Cursor.visible = true;
                                 this.gameObject.SetActive(false);
                                 GameObject.Find("starSound").GetComponent<AudioSource>().Play();
                                 pSystem.Play();

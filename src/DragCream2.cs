@@ -74,6 +74,7 @@ public class DragCream2 : MonoBehaviour
                                 GameManager.Instance.drageCream2 = true;
                                 GameObject.Find("tissueSound").GetComponent<AudioSource>().Stop();
                                 GameObject.Find("starSound").GetComponent<AudioSource>().Play();
+                                Cursor.visible = true;
                                 this.gameObject.SetActive(false);
                                 pSystem.Play();
                                 one = true;

@@ -100,7 +100,7 @@ public class DragWireCutter : MonoBehaviour
 								if (GameObject.Find ("wireCutter").transform.position.x < 1.125432f) {
 										if (GameObject.Find ("wireCutter").transform.position.y < -0.733299f) {
 												if (GameObject.Find ("wireCutter").transform.position.y > -1.075785f) {
-														if (stop == false) {
+														if (stop == false && !GameObject.Find ("wireCutter").GetComponent<tk2dSpriteAnimator> ().Playing) {
 																GameObject.Find ("wireCutter").GetComponent<tk2dSpriteAnimator> ().Play ();
 
 							

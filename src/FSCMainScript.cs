@@ -17,7 +17,7 @@ public class FSCMainScript : MonoBehaviour
         {
             if (instance == null)
             {
-                instance = new FSCMainScript();
+                instance = FindObjectOfType<FSCMainScript>();
             }
 
             return instance;
@@ -61,14 +61,14 @@ public class FSCMainScript : MonoBehaviour
         AdsHandler.Instance.obj.Call("showToast", "Image saved successfully !");
         AdsHandler.Instance.obj.Call("showProgressDialog", "FinalSceneObject");
 
-        string path = Application.persistentDataPath + ConsoliAds.Instance.productName + ".png";
+        string path = Application.persistentDataPath + "/" + ConsoliAds.Instance.productName + ".png";
         Application.CaptureScreenshot(path);
 
     }
 
     public void screenShotCapture()
     {
-        string path = Application.persistentDataPath + ConsoliAds.Instance.productName + ".png";
+        string path = Application.persistentDataPath + "/" + ConsoliAds.Instance.productName + ".png";
 
         Debug.Log("call back  of capture screenshot");
         AdsHandler.Instance.loadAndroidNative1();

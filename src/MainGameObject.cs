@@ -198,7 +198,7 @@ public class MainGameObject : MonoBehaviour {
 	
 	private void finalSceneBtnEvent(){
 		isDone = true;
-		GameObject.Find("nextScenebtn").SetActive(false);
+		nextsceneBtn.SetActive(false);
 		GameObject.Find("LipStickButton").SetActive(false);
 		iTween.MoveTo(GameObject.Find("finalscenebtns"),iTween.Hash("x",0.5f, "time",1.5, "easeType",iTween.EaseType.easeInOutElastic));
 		if(GameObject.Find("lipsticktoApply").GetComponent<tk2dSprite>().color.a == 1){

@@ -24,7 +24,7 @@ public class MainMenu : MonoBehaviour {
 	
 	void Update () {
 
-		if(Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
 			Debug.Log("hiiiii");
 			GameManager.Instance.loadADObj ();

@@ -4,10 +4,10 @@ using System.Collections;
 public class MoveToolBack : MonoBehaviour {
 	
 	float move=4.5f;
-	float destination = -18f;
+	static float destination = -18f;
 	
 	void Start () {
-		
+		destination = -18f;
 	}
 	
 	// Update is called once per frame
@@ -61,7 +61,7 @@ public class MoveToolBack : MonoBehaviour {
 			
 		}
 		
-		if (destination > 18f && transform.name == "back")
+		if (destination > -18f && transform.name == "back")
 		{
 			Debug.Log("hangover");
 			iTween.MoveTo(GameObject.Find("ParentTool"),iTween.Hash("x", destination=destination-move, "Time", 2));

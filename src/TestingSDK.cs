@@ -31,7 +31,7 @@ public class TestingSDK
 
     public static void showProgressDialog()
     {
-        if (Application.platform != RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             HUDLeyer();
         }
@@ -39,7 +39,7 @@ public class TestingSDK
 
     public static void hideProgressDialog()
     {
-        if (Application.platform != RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             dismissHUD();
         }
@@ -47,7 +47,7 @@ public class TestingSDK
 
     public static bool NetworkConnected()
     {
-        if (Application.platform != RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             return IsInternetConnected();
         }
@@ -60,7 +60,7 @@ public class TestingSDK
 
     public static void showLeadBoltInter()
     {
-        if (Application.platform != RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             showInterstitialLeadbolt();
         }
@@ -68,7 +68,7 @@ public class TestingSDK
 
     public static void showMessageDialog(string message)
     {
-        if (Application.platform != RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             showDialog(message);
         }
@@ -76,7 +76,7 @@ public class TestingSDK
 
     public static void savePhotoToGallery()
     {
-        if (Application.platform != RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             savePhoto();
         }
@@ -85,7 +85,7 @@ public class TestingSDK
 
     public static void showAlert()
     {
-        if (Application.platform != RuntimePlatform.WindowsEditor)
+        if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
             showAlertLeadbolt();
         }

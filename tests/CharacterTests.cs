@@ -22,8 +22,8 @@ public class CharacterTests : Scene
 		Assert.InRange(chosen.transform.position.x, 0.97f, 1.03f);
 
 		Touch(chosen);
-		Assert.True(GameManager.Instance.character2);
-		Assert.False(GameManager.Instance.character1 || GameManager.Instance.character3 || GameManager.Instance.character4);
+		Assert.True(GameManager.Instance.character2 && GameManager.Instance.char2leftEye);
+		Assert.False(GameManager.Instance.character1 || GameManager.Instance.character3 || GameManager.Instance.character4 || GameManager.Instance.char3leftEye);
 		Assert.Equal(3, Application.loadedLevel);
 
 		GameObject selection = Make("CharacterSelection", typeof(characterselection));

@@ -17,6 +17,7 @@ public class ExtraTests : Scene
 		GameObject screen = Make("FinalSceneObject", typeof(FSCMainScript));
 		screen.GetComponent<FSCMainScript>().btn = buttons;
 		Engine.Frame();
+		Assert.Same(screen.GetComponent<FSCMainScript>(), FSCMainScript.Instance);
 		Assert.True(Printed("android com.plum.androidlib.AdsClass.instance()"));
 
 		screen.SendMessage("CaptureButtonUp");
@@ -25,7 +26,7 @@ public class ExtraTests : Scene
 		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "album", "photo1.png")));
 		Assert.True(Printed("android com.appnanny.AdsClass1.showToast(Image saved successfully !)"));
 		Assert.True(Printed("android com.appnanny.AdsClass1.showProgressDialog(FinalSceneObject)"));
-		string shot = Application.persistentDataPath + "spa.png";
+		string shot = Application.persistentDataPath + "/spa.png";
 		Assert.True(File.Exists(shot));
 
 		screen.SendMessage("screenShotCapture");
@@ -341,10 +342,14 @@ public class ExtraTests : Scene
 			TestingSDK.savePhotoToGallery();
 			TestingSDK.showAlert();
 		};
-		Assert.Equal("", Natives(() => Assert.False(TestingSDK.NetworkConnected())));
-		Assert.Equal("", Natives(everyCall));
+		foreach (RuntimePlatform elsewhere in new[] { RuntimePlatform.WindowsEditor, RuntimePlatform.Android })
+		{
+			Application.platform = elsewhere;
+			Assert.Equal("", Natives(() => Assert.False(TestingSDK.NetworkConnected())));
+			Assert.Equal("", Natives(everyCall));
+		}
 
-		Application.platform = RuntimePlatform.Android;
+		Application.platform = RuntimePlatform.IPhonePlayer;
 		Assert.Equal("native HUDLeyer\nnative dismissHUD\nnative showInterstitialLeadbolt\nnative showDialog Saved\nnative savePhoto\nnative showAlertLeadbolt\n", Natives(everyCall));
 		setenv("SPA_INTERNET_CONNECTED", "1", 1);
 		Assert.Equal("native IsInternetConnected yes\n", Natives(() => Assert.True(TestingSDK.NetworkConnected())));

@@ -13,7 +13,7 @@ public class LipstickTests : Scene
 		Make("Stars", typeof(ParticleSystem));
 		Make("btnSound", typeof(AudioSource));
 		Make("completionSound", typeof(AudioSource));
-		foreach (string name in new[] { "ParentTool", "finalScenebtn", "dummylipsObj", "nextsceneBtn", "nextScenebtn", "backSceneBtnFinalScrn", "backSceneBtn", "back", "Next", "ToolTable", "lipsClose", "downteeth", "LipsOpen", "newteethObj", "finalscenebtns", "LipStickStore" })
+		foreach (string name in new[] { "ParentTool", "finalScenebtn", "dummylipsObj", "nextsceneBtn", "backSceneBtnFinalScrn", "backSceneBtn", "back", "Next", "ToolTable", "lipsClose", "downteeth", "LipsOpen", "newteethObj", "finalscenebtns", "LipStickStore" })
 		{
 			Make(name);
 		}
@@ -136,7 +136,7 @@ public class LipstickTests : Scene
 		GameObject music = Make("bgSound", typeof(AudioSource), typeof(BgSoundController));
 		main.SendMessage("lipStickScene");
 		main.SendMessage("finalSceneBtnEvent");
-		Assert.False(Named("nextScenebtn").activeSelf || Named("LipStickButton").activeSelf);
+		Assert.False(Named("nextsceneBtn").activeSelf || Named("LipStickButton").activeSelf);
 		Assert.Equal(0, Sprite("lipsticktoApply").color.a);
 		Engine.Run(1.6f);
 		Assert.Equal(0.5f, Named("finalscenebtns").transform.position.x, 3);

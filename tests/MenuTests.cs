@@ -89,7 +89,8 @@ public class MenuTests : Scene
 		Engine.HoldKey(KeyCode.Escape);
 		Assert.DoesNotContain(Engine.Lines, line => line.StartsWith("android"));
 		Application.platform = RuntimePlatform.Android;
-		Engine.HoldKey(KeyCode.Escape);
+		Engine.HoldKey(KeyCode.Escape, 3);
+		Assert.Single(Engine.Lines, line => line.Contains("showAlert"));
 		Assert.Equal(new[]
 		{
 			"log hiiiii",

@@ -59,11 +59,18 @@ public class ToolTests : Scene
 		Assert.True(next.transform.localScale.x > 1.05f);
 
 		UnityEngine.Object.Destroy(next);
+		UnityEngine.Object.Destroy(back);
 		Engine.Frame();
 		tools.transform.position = new Vector3(-18, 0, 0);
-		Touch(CarouselButton("Next", 2, typeof(MoveToolBack)));
+		next = CarouselButton("Next", 2, typeof(MoveToolBack));
+		back = CarouselButton("back", -2, typeof(MoveToolBack));
+		Engine.Frame();
+		Touch(next);
 		Engine.Run(2.1f);
 		Assert.Equal(-13.5f, tools.transform.position.x, 3);
+		Touch(back);
+		Engine.Run(2.1f);
+		Assert.Equal(-18, tools.transform.position.x, 3);
 	}
 
 	(GameObject tissue, GameObject box) TissueScene()
@@ -176,6 +183,7 @@ public class ToolTests : Scene
 		Engine.Frame();
 		Touch(cutter, (0.2f, -0.9f, 20));
 		Assert.True(GameManager.Instance.wireCutterDone && !wire.activeSelf);
+		Assert.Single(Engine.Lines, line => line == "sound wireCutterSound");
 	}
 
 	[Fact]
@@ -210,7 +218,9 @@ public class ToolTests : Scene
 		Touch(balm, (0, -1.2f, 20), (0, -0.7f, 20));
 		Assert.True(cream.activeSelf && cream2.activeSelf);
 		Touch(cream, (0, -0.3f, 105));
+		Assert.True(Cursor.visible);
 		Touch(cream2, (0, 0.3f, 105));
+		Assert.True(Cursor.visible);
 		Assert.True(GameManager.Instance.drageBam1 && GameManager.Instance.drageBam2);
 		Assert.Equal(2, GameManager.Instance.countCream);
 		Assert.False(cream.activeSelf || cream2.activeSelf);
@@ -256,6 +266,10 @@ public class ToolTests : Scene
 		Assert.True(cream.activeSelf);
 		Assert.False(cream2.activeSelf);
 		Touch(cream, (0, 1, 205));
-		Assert.True(Alpha("ShineFace") > 1 && GameManager.Instance.drageCream1 && !cream.activeSelf);
+		Assert.True(Alpha("ShineFace") > 1 && GameManager.Instance.drageCream1 && !cream.activeSelf && Cursor.visible);
+
+		cream2.SetActive(true);
+		Touch(cream2, (0, 1, 205));
+		Assert.True(GameManager.Instance.drageCream2 && !cream2.activeSelf && Cursor.visible);
 	}
 }

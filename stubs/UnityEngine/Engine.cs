@@ -89,6 +89,7 @@ namespace UnityEngine
 			QuitRequested = false;
 			Application.loadedLevel = 0;
 			Application.platform = RuntimePlatform.WindowsEditor;
+			Cursor.visible = true;
 			Random.generator = new System.Random(1);
 		}
 

@@ -16,6 +16,7 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		WindowsEditor = 7,
+		IPhonePlayer = 8,
 		Android = 11
 	}
 
