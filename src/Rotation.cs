@@ -26,47 +26,47 @@ public class Rotation : MonoBehaviour
 
 	private IEnumerator Start()
 	{
-		yield return new WaitForSeconds(this.delay);
-		this.isReady = true;
+		yield return new WaitForSeconds(delay);
+		isReady = true;
 	}
 
 	private void Update()
 	{
-		if (!this.isReady)
+		if (!isReady)
 		{
 			return;
 		}
-		if (!this.reverse)
+		if (!reverse)
 		{
-			if (this.direction == Direction.Forward)
+			if (direction == Direction.Forward)
 			{
 				// Scaling by deltaTime makes speed a per-second rate: speed 90 at 60 frames per
 				// second turns 1.5 degrees each frame.
-				base.transform.Rotate(base.transform.forward  * Time.deltaTime * this.speed);
+				transform.Rotate(transform.forward  * Time.deltaTime * speed);
 			}
-			else if (this.direction == Direction.Up)
+			else if (direction == Direction.Up)
 			{
-				base.transform.Rotate(base.transform.up * Time.deltaTime * this.speed);
+				transform.Rotate(transform.up * Time.deltaTime * speed);
 			}
-			else if (this.direction == Direction.Right)
+			else if (direction == Direction.Right)
 			{
-				base.transform.Rotate(base.transform.right * Time.deltaTime * this.speed);
+				transform.Rotate(transform.right * Time.deltaTime * speed);
 			}
 		}
-		else if (this.reverse)
+		else if (reverse)
 		{
 			// Negating the axis turns by the same amount in the opposite direction.
-			if (this.direction == Direction.Forward)
+			if (direction == Direction.Forward)
 			{
-				base.transform.Rotate(base.transform.forward * -1  * Time.deltaTime * this.speed);
+				transform.Rotate(transform.forward * -1  * Time.deltaTime * speed);
 			}
-			else if (this.direction == Direction.Up)
+			else if (direction == Direction.Up)
 			{
-				base.transform.Rotate(base.transform.up* -1 * Time.deltaTime * this.speed);
+				transform.Rotate(transform.up* -1 * Time.deltaTime * speed);
 			}
-			else if (this.direction == Direction.Right)
+			else if (direction == Direction.Right)
 			{
-				base.transform.Rotate(base.transform.right* -1 * Time.deltaTime * this.speed);
+				transform.Rotate(transform.right* -1 * Time.deltaTime * speed);
 			}
 		}
 	}

@@ -20,21 +20,7 @@ public class Telsafen2D_Splash : MonoBehaviour
 	private void Start()
 	{
 		ConsoliAds.Instance.showAdmobBanner ();
-		iTween.ScaleFrom (base.gameObject, iTween.Hash(new object[]
-		{
-			"x"
-			, 0,
-			"y"
-			, 0,
-			"easeType",
-			iTween.EaseType.easeOutElastic,
-			"loopType",
-			this.easeType,
-			"time",
-			this.time,
-			"delay",
-			this.delay
-		}));
+		iTween.ScaleFrom (gameObject, iTween.Hash("x", 0, "y", 0, "easeType", iTween.EaseType.easeOutElastic, "loopType", easeType, "time", time, "delay", delay));
 		// The wait inside this coroutine runs alongside the scale tween, which itself starts only
 		// after delay.
 		StartCoroutine(Leaf_Animation());
