@@ -81,7 +81,6 @@ public class CardMakerDialog : MonoBehaviour {
 		sparkles=GameObject.Find("Stars");
 		sparklesSound=GameObject.Find("StarSound");
 		
-		ParticleSystem particle=sparkles.GetComponent<ParticleSystem>();	
 		sparkles.GetComponent<Renderer>().sortingOrder=10;
 		
 		mainScript=new CardmakerScene();

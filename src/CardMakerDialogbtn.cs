@@ -58,7 +58,7 @@ public class CardMakerDialogbtn : MonoBehaviour {
 			
 			if(createRect().Contains(point)) {
 				if(TouchDown_Click_Event_with_int_params!=null) {
-					TouchDown_Click_Event_with_int_params((nameOfParent));
+					TouchDown_Click_Event_with_int_params(nameOfParent);
 				}
 			}
 		}

@@ -48,7 +48,6 @@ public class CardmakerScene : MonoBehaviour
         _STexture = textureObject.GetComponent<tk2dSprite>();
         _SCharacter = characterObject.GetComponent<tk2dSprite>();
         _SCharacter.SetSprite(_SCharacter.Collection.GetSpriteIdByName("char" + GameManager.Instance.i_SelectedCharacter));
-        ParticleSystem target1 = sparkles.GetComponent<ParticleSystem>();
         sparkles.GetComponent<Renderer>().sortingOrder = 10;
     }
 

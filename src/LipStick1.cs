@@ -3,22 +3,19 @@ using UnityEngine;
 public class LipStick1 : MonoBehaviour {
 	
 	public GameObject[] lips;
-	GameObject NameofObject;
 
 	void Awake()
 	{
 		lips= new GameObject[15];
 		for (int i = 1; i < 16; i++) {
-						string str = "OrigionLipsStick" + i;
-						NameofObject = GameObject.Find(str);
-						lips [i-1] = NameofObject;
+						lips [i-1] = GameObject.Find("OrigionLipsStick" + i);
 		}
 
 		foreach (GameObject lip in lips) {
 			Debug.Log (lip);
 				}
 
-		for (int i = 0; i < 15; i++) {
+		for (int i = 0; i < lips.Length; i++) {
 			lips[i].SetActive(false);
 		}
 	}

@@ -4,16 +4,13 @@ public class ShowDialog : MonoBehaviour
 {
 
 	GameObject[] lips;
-	GameObject NameofObject;
 	// Use this for initialization
 	void Awake () 
 	{
 		lips = new GameObject[15];
 		for(int i = 1; i<16; i++)
 		{
-			string s = "OrigionLipsStick"+i;
-			NameofObject = GameObject.Find(s);
-			lips[i-1] = NameofObject;
+			lips[i-1] = GameObject.Find("OrigionLipsStick"+i);
 		}
 		for(int i = 0; i<lips.Length; i++)
 		{
