@@ -10,8 +10,8 @@ public class DragCream : MonoBehaviour
 
     private Vector3 screenPoint;
     private Vector3 offset;
-    int Toweltime = 100;
-    int Toweltime2 = 100;
+    int damageAlpha = 100;
+    int bloodAlpha = 100;
 
 
     void OnMouseDown()
@@ -44,8 +44,8 @@ public class DragCream : MonoBehaviour
                 {
                     if (GameObject.Find("cream").transform.position.y > -2.79541f)
                     {
-                        GameObject.Find("RightArmDamage").transform.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, Toweltime -= 1);
-                        GameObject.Find("DumyDamBlood").transform.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, Toweltime2 -= 1);
+                        GameObject.Find("RightArmDamage").transform.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, damageAlpha -= 1);
+                        GameObject.Find("DumyDamBlood").transform.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, bloodAlpha -= 1);
                     }
                 }
             }
